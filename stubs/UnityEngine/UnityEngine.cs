@@ -17,10 +17,12 @@ namespace UnityEngine {
 		public static Object Instantiate (Object original) {
 			var copies = new Dictionary<object, object> ();
 			GameObject copy = Copy ((GameObject) original, copies);
+			// The scripts' own fields, declared below MonoBehaviour; a transform's state is copied in Copy.
 			foreach (var pair in copies)
-				for (Type t = pair.Key.GetType (); pair.Key is MonoBehaviour && t != typeof (MonoBehaviour); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						f.SetValue (pair.Value, CopyValue (f.GetValue (pair.Key), copies));
+				if (pair.Key is MonoBehaviour)
+					for (Type t = pair.Key.GetType (); t != typeof (MonoBehaviour); t = t.BaseType)
+						foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+							f.SetValue (pair.Value, CopyValue (f.GetValue (pair.Key), copies));
 			foreach (object c in copies.Values)
 				if (c is MonoBehaviour b)
 					b.Send ("Awake");
