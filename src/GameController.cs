@@ -156,7 +156,7 @@ public class GameController : MonoBehaviour {
 	/// Resume the game update
 	/// </summary>
 	public void INPUT_Play(){
-		GameStartPanel.gameObject.SetActive (false);
+		GameStartPanel.SetActive (false);
 		// The build inputs stay ignored until this is set.
 		GameStarted = true;
 	}

@@ -90,7 +90,6 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component> ();
 
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get; private set; } = true;
 
 		internal bool activeInHierarchy {
