@@ -49,7 +49,7 @@ public class Person : MonoBehaviour {
 		if (this.Work == null && GameController.gc.freeWork.Count>0) {
 			// Takes the first free slot. A Workplace is listed three times, so up to three people
 			// share one office.
-			this.Work = GameController.gc.freeWork[0] as Workplace;
+			this.Work = GameController.gc.freeWork[0];
 			GameController.gc.freeWork.RemoveAt(0);
 			// The count before adding gives 0, 1 or 2, which selects that worker's doing pivot.
 			this.WorkerNumber = this.Work.Workers.Count;
