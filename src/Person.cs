@@ -11,7 +11,7 @@ public class Person : MonoBehaviour {
 	/// </summary>
 	public Workplace Work; // person work place
 	/// <summary>
-	/// My working collegue number.
+	/// My worker number at the workplace, which picks its doing pivot.
 	/// </summary>
 	public int WorkerNumber;
 	/// <summary>
@@ -20,7 +20,7 @@ public class Person : MonoBehaviour {
 	public int InFloor; // person located in floor
 
 	/// <summary>
-	/// MovementTargets_u the vector3 and lift floor pivots.
+	/// The movement target: the position of a lift or doing pivot on the current floor.
 	/// </summary>
 	public Vector3 MovementTarget;
 	/// <summary>
