@@ -15,6 +15,6 @@ public class TimeClock : MonoBehaviour {
 		// Hours come from the whole part and minutes from the fraction. For example, 13.75 shows
 		// "13:45".
 		t.text = Mathf.FloorToInt (GameController.gc.CurrentTime) + ":" + 
-			Mathf.FloorToInt (((GameController.gc.CurrentTime%1f)*60f)).ToString ().PadLeft (2, '0');
+			Mathf.FloorToInt ((GameController.gc.CurrentTime%1f)*60f).ToString ().PadLeft (2, '0');
 	}
 }
